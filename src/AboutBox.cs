@@ -59,6 +59,46 @@ public sealed partial class AboutBox : System.Windows.Forms.Form
 
 
 	#region Overrides ------------------------------------------
+	/// <summary>
+	/// Places the controls with the values gathered by the constructors and hooks the handlers
+	/// that Dispose unhooks.
+	/// </summary>
+	protected override void OnLoad(EventArgs e)
+	{
+		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+		this.ClientSize = new System.Drawing.Size(420, 260);
+		this.Text = productName;
+
+		// The stream resolves the backslash path under Mono, which the file-name overloads do not.
+		using ( System.IO.FileStream stream = new System.IO.FileStream(iconname, System.IO.FileMode.Open, System.IO.FileAccess.Read) )
+			pbCompanyLogo.Image = new Icon(stream).ToBitmap();
+		pbCompanyLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+		pbCompanyLogo.SetBounds(16, 16, 48, 48);
+		lbProgramName.Font = fChapeau;
+		lbProgramName.Text = productName;
+		lbProgramName.SetBounds(80, 14, 330, 36);
+		lbVersion.Font = fVersion;
+		lbVersion.Text = version;
+		lbVersion.SetBounds(80, 52, 330, 22);
+		lbCopyright.Text = copyright;
+		lbCopyright.SetBounds(16, 86, 390, 20);
+		llCopyright.Text = copyright;
+		llCopyright.SetBounds(16, 108, 390, 20);
+		tbAbout.ReadOnly = true;
+		tbAbout.Multiline = true;
+		tbAbout.SetBounds(16, 134, 388, 74);
+		btnOK.Text = "OK";
+		btnOK.SetBounds(316, 220, 88, 26);
+		this.AcceptButton = btnOK;
+		this.Controls.AddRange(new System.Windows.Forms.Control[] { pbCompanyLogo, lbProgramName, lbVersion, lbCopyright, llCopyright, tbAbout, btnOK });
+
+		btnOK.Click += new System.EventHandler(this.OnOkClicked);
+		pbCompanyLogo.Click += new System.EventHandler(this.OnLogoClicked);
+		llCopyright.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OnCopyrightClicked);
+		base.OnLoad(e);
+	}
+
 	protected override void OnPaint(PaintEventArgs e)
 	{
 		// The border is drawn after the base paint so it sits on top of the background.
@@ -88,6 +128,30 @@ public sealed partial class AboutBox : System.Windows.Forms.Form
 		base.Dispose(disposing);
 	}
 	#endregion ------------------------------------------ Overrides
+
+
+	#region Handlers ------------------------------------------
+	private void OnOkClicked(object sender, EventArgs e)
+	{
+		this.Close();
+	}
+
+	/// <summary>
+	/// The logo dismisses the box like OK.
+	/// </summary>
+	private void OnLogoClicked(object sender, EventArgs e)
+	{
+		this.Close();
+	}
+
+	/// <summary>
+	/// The copyright names no target, so a click only marks the link as visited.
+	/// </summary>
+	private void OnCopyrightClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+	{
+		llCopyright.LinkVisited = true;
+	}
+	#endregion ------------------------------------------ Handlers
 
 	private delegate void VoidHandler();
 }

@@ -1,7 +1,7 @@
 using Sys = System;
 using SysData = System.Data;
 using Sys_WF = System.Windows.Forms;
-using ByteFX.Data.MySqlClient;
+using MySqlConnector;
 
 /// <summary>
 /// Event arguments carrying a message for the user and a status value.

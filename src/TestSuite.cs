@@ -4,7 +4,7 @@ using System.Xml;
 using System.IO;
 
 using System.Windows.Forms;
-using ByteFX.Data.MySqlClient;
+using MySqlConnector;
 
 
  /// <summary>
