@@ -105,7 +105,8 @@ public sealed partial class AboutBox : System.Windows.Forms.Form
 		base.OnPaint(e);
 
 		/// Draw Border
-		e.Graphics.DrawRectangle(new Pen(Brushes.DarkOrange, 3), 0, 0, this.Size.Width-1, this.Size.Height-1 );		//Main
+		using ( Pen border = new Pen(Brushes.DarkOrange, 3) )
+			e.Graphics.DrawRectangle(border, 0, 0, this.Size.Width-1, this.Size.Height-1 );		//Main
 		// Orange lines on the top and left edges give a raised inset look over the three-pixel
 		// main border.
 		e.Graphics.DrawLine(Pens.Orange, 0, 0, this.Size.Width-1, 0 );												//Inset
@@ -126,6 +127,11 @@ public sealed partial class AboutBox : System.Windows.Forms.Form
 
 		// Handlers are detached before the base dispose tears down the child controls.
 		base.Dispose(disposing);
+		if ( disposing )
+		{
+			fChapeau.Dispose();
+			fVersion.Dispose();
+		}
 	}
 	#endregion ------------------------------------------ Overrides
 

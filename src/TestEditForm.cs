@@ -13,7 +13,7 @@ using System.ComponentModel;
 #region "Fields"
 
  /// <summary>
- /// When false, OK is refused unless CurrentSuite.ContainsTest accepts the name. Set it to true
+ /// When false, OK is refused when CurrentSuite.ContainsTest finds the name. Set it to true
  /// when re-editing an existing check, so its own name is not rejected.
  /// </summary>
  public bool SkipFileCheck;
@@ -193,8 +193,7 @@ using System.ComponentModel;
    MessageBox.Show(ResourceStrings.GetString(-1364378842));
    return ;
   }
-  // Note that ContainsTest returns true when no check has this name.
-  if (!this.SkipFileCheck && !MainForm.CurrentSuite.ContainsTest(this.nameTextBox.Text))
+  if (!this.SkipFileCheck && MainForm.CurrentSuite.ContainsTest(this.nameTextBox.Text))
   {
    MessageBox.Show(ResourceStrings.GetString(-1364378677));
    return ;

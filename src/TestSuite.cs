@@ -161,10 +161,10 @@ using MySqlConnector;
   {
    if (test.TestName == name)
    {
-    return false;
+    return true;
    }
   }
-  return true;
+  return false;
  }
 
  public int IndexOfTest(string name)
@@ -188,14 +188,18 @@ using MySqlConnector;
   // One session is shared by every check in this run and disposed at the end.
   this.session = new DatabaseSession(settings);
   bool anyRun = false;
-  foreach (TestCase test in this.Tests)
+  try
   {
-   if ((testOnly || test.Status == CheckStatus.TestedMissing) || test.Status == CheckStatus.AlwaysRuns)
+   foreach (TestCase test in this.Tests)
    {
-    this.RunTestCore(testOnly, test.TestName);
-    anyRun = true;
+    if ((testOnly || test.Status == CheckStatus.TestedMissing) || test.Status == CheckStatus.AlwaysRuns)
+    {
+     anyRun = true;
+     this.RunTestCore(testOnly, test.TestName);
+    }
    }
   }
+  finally
   {
    if (!anyRun)
    {
@@ -210,9 +214,15 @@ using MySqlConnector;
  public CheckStatus RunTest(bool testOnly, ConnectionSettings settings, string testName)
  {
   this.session = new DatabaseSession(settings);
-  this.RunTestCore(testOnly, testName);
-  this.session.Dispose();
-  this.session = null;
+  try
+  {
+   this.RunTestCore(testOnly, testName);
+  }
+  finally
+  {
+   this.session.Dispose();
+   this.session = null;
+  }
   // Looks the status up by name again, so testName must exist in Tests or the indexer throws.
   return this.Tests[this.IndexOfTest(testName)].Status;
  }
@@ -224,10 +234,7 @@ using MySqlConnector;
   if (testOnly)
   {
    this.Tests[index].Status = CheckStatus.RunningTest;
-   if (this.progressHandlers != null)
-   {
-    this.progressHandlers(this, new ResultEventArgs(testName, this.Tests[index].Status));
-   }
+   this.progressHandlers?.Invoke(this, new ResultEventArgs(testName, this.Tests[index].Status));
    try
    {
     // Checks marked AlwaysRuns skip detection and are queued for the repair pass. The finally
@@ -272,18 +279,12 @@ using MySqlConnector;
    }
    finally
    {
-    if (this.progressHandlers != null)
-    {
-     this.progressHandlers(this, new ResultEventArgs(testName, this.Tests[index].Status));
-    }
+    this.progressHandlers?.Invoke(this, new ResultEventArgs(testName, this.Tests[index].Status));
    }
    return ;
   }
   this.Tests[index].Status = CheckStatus.RunningFix;
-  if (this.progressHandlers != null)
-  {
-   this.progressHandlers(this, new ResultEventArgs(testName, this.Tests[index].Status));
-  }
+  this.progressHandlers?.Invoke(this, new ResultEventArgs(testName, this.Tests[index].Status));
   try
   {
    this.session.bx(this.Tests[index].FixSql);
@@ -296,10 +297,7 @@ using MySqlConnector;
   }
   finally
   {
-   if (this.progressHandlers != null)
-   {
-    this.progressHandlers(this, new ResultEventArgs(testName, this.Tests[index].Status));
-   }
+   this.progressHandlers?.Invoke(this, new ResultEventArgs(testName, this.Tests[index].Status));
   }
  }
 }

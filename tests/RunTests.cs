@@ -60,6 +60,8 @@ public class RunTests
 		TestCase always = Check("always", string.Empty, 0, 0, "SET @n := 200; INSERT INTO orders VALUES (@n, 1); INSERT INTO orders VALUES (@n + 1, 1)");
 		always.AlwaysRuns = true;
 		suite.Tests.Add(always);
+		Assert.True(suite.ContainsTest("negative"));
+		Assert.False(suite.ContainsTest("missing"));
 		Dictionary<string, string> seen = new Dictionary<string, string>();
 		suite.AddProgressHandler(delegate(object sender, ResultEventArgs e)
 		{
