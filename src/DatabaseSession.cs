@@ -61,7 +61,7 @@ public sealed partial class DatabaseSession : IDisposable
 	/// <summary>
 	/// Runs sql and returns the single value it yields.
 	/// </summary>
-	public object hi(string sql)
+	public object QueryValue(string sql)
 	{
 		using ( MySqlCommand command = Prepare(sql) ) return command.ExecuteScalar();
 	}
@@ -69,7 +69,7 @@ public sealed partial class DatabaseSession : IDisposable
 	/// <summary>
 	/// Runs sql and returns the rows it yields.
 	/// </summary>
-	public DataTable hj(string sql)
+	public DataTable QueryTable(string sql)
 	{
 		DataTable table = new DataTable();
 		using ( MySqlCommand command = Prepare(sql) )
@@ -80,7 +80,7 @@ public sealed partial class DatabaseSession : IDisposable
 	/// <summary>
 	/// Runs a fix script, which may hold several statements.
 	/// </summary>
-	public void bx(string sql)
+	public void RunScript(string sql)
 	{
 		using ( MySqlCommand command = Prepare(sql) ) command.ExecuteNonQuery();
 	}

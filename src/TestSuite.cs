@@ -251,7 +251,7 @@ using MySqlConnector;
     // compares the returned row count instead.
     if (this.Tests[index].ExpectedRows == -2)
     {
-     int value = ValueConverter.ToInt32(this.session.hi(this.Tests[index].Query));
+     int value = ValueConverter.ToInt32(this.session.QueryValue(this.Tests[index].Query));
      if (value == this.Tests[index].ExpectedValue)
      {
       this.Tests[index].Status = CheckStatus.TestedMissing;
@@ -259,7 +259,7 @@ using MySqlConnector;
     }
     else
     {
-     int rowCount = this.session.hj(this.Tests[index].Query).Rows.Count;
+     int rowCount = this.session.QueryTable(this.Tests[index].Query).Rows.Count;
      // For -1, any non-empty result matches. For 0 or a positive count, the row count must be
      // equal to it.
      if (this.Tests[index].ExpectedRows == -1 && rowCount > 0)
@@ -287,7 +287,7 @@ using MySqlConnector;
   this.progressHandlers?.Invoke(this, new ResultEventArgs(testName, this.Tests[index].Status));
   try
   {
-   this.session.bx(this.Tests[index].FixSql);
+   this.session.RunScript(this.Tests[index].FixSql);
    this.Tests[index].Status = CheckStatus.Fixed;
   }
   catch (MySqlException ex)
