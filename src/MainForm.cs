@@ -120,7 +120,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 	/// </summary>
 	private bool ConfirmSaved()
 	{
-		if ( !CurrentSuite.HasSelectedTests() ) return true;
+		if ( !CurrentSuite.HasChanges() ) return true;
 		System.Windows.Forms.DialogResult answer = MessageBox.Show(this, "Save the changes to this suite first?", this.Text, MessageBoxButtons.YesNoCancel);
 		if ( answer == System.Windows.Forms.DialogResult.Yes ) return CurrentSuite.SaveTests();
 		return answer == System.Windows.Forms.DialogResult.No;
@@ -175,14 +175,14 @@ public sealed class MainForm : System.Windows.Forms.Form
 		test.FixSql = dialog.GetExtraSql();
 		// -3 is the "no test" choice: such a check goes straight to the fix pass.
 		test.AlwaysRuns = test.ExpectedRows == -3;
-		test.IsSelected = true;
+		test.IsChanged = true;
 	}
 
 	private void OnAddClicked(object sender, EventArgs e)
 	{
 		using ( TestEditForm dialog = new TestEditForm() )
 		{
-			dialog.SkipFileCheck = false;
+			dialog.SkipNameCheck = false;
 			if ( dialog.ShowDialog(this) != System.Windows.Forms.DialogResult.OK ) return;
 			TestCase test = new TestCase();
 			ReadCheck(dialog, test);
@@ -197,7 +197,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 		if ( test == null ) return;
 		using ( TestEditForm dialog = new TestEditForm() )
 		{
-			dialog.SkipFileCheck = true;
+			dialog.SkipNameCheck = true;
 			dialog.SetName(test.TestName);
 			dialog.SetCondition(test.Query);
 			// SetExpectedCount would turn -3 into an exact count.
@@ -216,7 +216,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 		TestCase test = ChosenCheck();
 		if ( test == null ) return;
 		CurrentSuite.Tests.Remove(test);
-		CurrentSuite.RequestStop();
+		CurrentSuite.MarkChanged();
 		ShowChecks();
 	}
 	#endregion ------------------------------------------ Checks

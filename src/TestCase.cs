@@ -10,7 +10,7 @@
   public string Query;
   public string ErrorMessage = string.Empty;
   public CheckStatus Status;
-  public bool IsSelected;
+  public bool IsChanged;
   public bool AlwaysRuns;
   public int ExpectedRows;
   public int ExpectedValue;

@@ -16,7 +16,7 @@ using System.ComponentModel;
  /// When false, OK is refused when CurrentSuite.ContainsTest finds the name. Set it to true
  /// when re-editing an existing check, so its own name is not rejected.
  /// </summary>
- public bool SkipFileCheck;
+ public bool SkipNameCheck;
  private System.ComponentModel.IContainer components;
  private System.Windows.Forms.Panel countPanel;
  private System.Windows.Forms.RadioButton customCountRadio;
@@ -193,7 +193,7 @@ using System.ComponentModel;
    MessageBox.Show(ResourceStrings.GetString(-1364378842));
    return ;
   }
-  if (!this.SkipFileCheck && MainForm.CurrentSuite.ContainsTest(this.nameTextBox.Text))
+  if (!this.SkipNameCheck && MainForm.CurrentSuite.ContainsTest(this.nameTextBox.Text))
   {
    MessageBox.Show(ResourceStrings.GetString(-1364378677));
    return ;

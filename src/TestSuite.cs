@@ -13,7 +13,7 @@ using MySqlConnector;
  /// </summary>
  public sealed class TestSuite
  {
-  private bool stopRequested;
+  private bool suiteChanged;
   private string filePath;
   private DatabaseSession session;
   public string suiteName;
@@ -25,7 +25,7 @@ using MySqlConnector;
  {
 
   this.filePath = string.Empty;
-  this.stopRequested = false;
+  this.suiteChanged = false;
   this.suiteName = string.Empty;
   this.Tests = new List<TestCase>();
  }
@@ -46,17 +46,17 @@ using MySqlConnector;
   this.progressHandlers = (ReportHandler)System.Delegate.Remove(this.progressHandlers, handler);
  }
 
- public bool HasSelectedTests()
+ public bool HasChanges()
  {
-  // A pending stop request counts as a selection here, and the flag is only cleared again by
-  // SaveTests.
-  if (this.stopRequested)
+  // A change to the suite itself, such as a removed check, counts here too; SaveTests clears it
+  // with the checks' own flags.
+  if (this.suiteChanged)
   {
    return true;
   }
   foreach (TestCase test in this.Tests)
   {
-   if (test.IsSelected)
+   if (test.IsChanged)
    {
     return true;
    }
@@ -64,9 +64,9 @@ using MySqlConnector;
   return false;
  }
 
- public void RequestStop()
+ public void MarkChanged()
  {
-  this.stopRequested = true;
+  this.suiteChanged = true;
  }
 
  public void LoadTests(string path)
@@ -112,7 +112,7 @@ using MySqlConnector;
    {
     test.ExpectedValue = ValueConverter.ToInt32(attribute.Value);
    }
-   test.IsSelected = false;
+   test.IsChanged = false;
    this.Tests.Add(test);
   }
  }
@@ -147,11 +147,11 @@ using MySqlConnector;
    descriptionNode.InnerText = Environment.NewLine + test.Description + Environment.NewLine + ResourceStrings.GetString(-1364391981);
    element.AppendChild(descriptionNode);
    root.AppendChild(element);
-   test.IsSelected = false;
+   test.IsChanged = false;
   }
   document.AppendChild(root);
   document.Save(this.filePath);
-  this.stopRequested = false;
+  this.suiteChanged = false;
   return true;
  }
 
