@@ -9,17 +9,10 @@
   public string User;
   public string Password;
 
-
-   public ConnectionSettings()
-   :base()
- {
- }
-
  public string ToConnectionString( )
  {
   // Only Server and DatabaseName go into the format; User and Password are not part of this
   // string.
-  string connectionString = string.Format(ResourceStrings.GetString(-1364392870), this.Server, this.DatabaseName);
-  return connectionString;
+  return string.Format(ResourceStrings.GetString(-1364392870), this.Server, this.DatabaseName);
  }
 }

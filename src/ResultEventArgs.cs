@@ -1,12 +1,9 @@
-using Sys = System;
-using SysData = System.Data;
-using Sys_WF = System.Windows.Forms;
-using MySqlConnector;
+using System;
 
 /// <summary>
 /// Event arguments carrying a message for the user and a status value.
 /// </summary>
-public sealed class ResultEventArgs : Sys.EventArgs
+public sealed class ResultEventArgs : EventArgs
 {
 	/// <value>Status associated with the message.</value>
 	public CheckStatus	Payload;
@@ -17,9 +14,9 @@ public sealed class ResultEventArgs : Sys.EventArgs
 	/// <summary>
 	/// Message is replaced by msg even when msg is null, so the empty default is lost.
 	/// </summary>
-	public ResultEventArgs( string msg, CheckStatus f )
+	public ResultEventArgs( string msg, CheckStatus status )
 	{
 		Message = msg;
-		Payload	= f;
+		Payload	= status;
 	}
 }

@@ -280,7 +280,6 @@ using System.ComponentModel;
  /// Detaches the handlers that AttachHandlers added, so they do not fire on controls while the form
  /// is torn down.
  /// </summary>
- [EditorBrowsable()]
  protected override void OnClosing(CancelEventArgs e)
  {
   this.noTestRadio.Click -= new System.EventHandler(this.OnNoTestClick);
@@ -577,7 +576,7 @@ using System.ComponentModel;
   this.Controls.Add(this.nameLabel);
   this.Controls.Add(this.cancelButton);
   this.Controls.Add(this.okButton);
-  this.Font = new System.Drawing.Font(ResourceStrings.GetString(-1364381106), (float)12, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, (byte)0);
+  this.Font = new System.Drawing.Font(ResourceStrings.GetString(-1364381106), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, (byte)0);
   this.Icon = (System.Drawing.Icon)resources.GetObject(ResourceStrings.GetString(-1364380800));
   this.MaximizeBox = false;
   this.MinimizeBox = false;

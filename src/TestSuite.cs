@@ -21,7 +21,6 @@ using MySqlConnector;
   private ReportHandler progressHandlers;
 
    public TestSuite()
-   :base()
  {
 
   this.filePath = string.Empty;

@@ -8,11 +8,6 @@ using System;
  public sealed class ValueConverter
  {
 
-   public ValueConverter()
-   :base()
- {
- }
-
 #region "To Int32"
 
  public static int ToInt32(object value)
@@ -106,7 +101,7 @@ using System;
    // true and "yes" falls back to false.
    if (value.GetType() == typeof(char))
    {
-    result = ((char)value == '1' ? true : false);
+    result = (char)value == '1';
    }
    else
    {
@@ -164,7 +159,7 @@ using System;
    {
     throw new FormatException(ResourceStrings.GetString(-1364392854));
    }
-   result = Convert.ToChar(text[0]);
+   result = text[0];
   }
   catch (Exception)
   {
